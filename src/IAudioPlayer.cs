@@ -1,0 +1,7 @@
+namespace TDPC
+{
+    public interface IAudioPlayer
+    {
+        void Play(string audioUrl);
+    }
+}

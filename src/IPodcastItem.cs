@@ -1,0 +1,8 @@
+namespace TDPC
+{
+    public interface IPodcastItem
+    {
+        string Title { get; }
+        string URL { get; }
+    }
+}
