@@ -16,12 +16,12 @@ namespace TDPC
             url_ = url;
 		}
 
-		string IPodcastItem.Title
+		public string Title
 		{
 			get { return title_; }
 		}
 
-		string IPodcastItem.URL
+		public string URL
 		{
 			get { return url_; }
 		}

@@ -25,7 +25,7 @@ namespace TDPC
         {
             // the 'if' is required because some actions (e.g. clickingGoButton)
             // perform operations on the selection, that should be ignored here
-            if (selectionIsActive_)
+            if (selectionIsActive_ && ItemsGridView.SelectedRows.Count > 0)
                 SelectItem(this, null);
         }
 

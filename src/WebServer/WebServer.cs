@@ -60,6 +60,7 @@ namespace TDPC
 		{
             // delegate to private thread body
             // and do not wait for it to end
+            listener_.Start();
             thread_ = new Thread(new ThreadStart(ServerMain));
            
             thread_.Start();
@@ -79,8 +80,6 @@ namespace TDPC
         private void ServerMain()
         {
             // server's main loop
-            
-            listener_.Start();
 
             while (true) {
 				HttpListenerContext context = listener_.GetContext();

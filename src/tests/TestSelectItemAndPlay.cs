@@ -1,4 +1,5 @@
 using NMock2;
+using Is = NMock2.Is;
 using NUnit.Framework;
 
 namespace TDPC.Tests

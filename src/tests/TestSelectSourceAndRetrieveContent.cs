@@ -1,5 +1,6 @@
 using System;
 using NMock2;
+using Is = NMock2.Is;
 using NUnit.Framework;
 using System.Xml;
 

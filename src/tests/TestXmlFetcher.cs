@@ -83,5 +83,28 @@ namespace TDPC.Tests
 
 			Assert.IsTrue(failedToRetrieve, "retrieve should have failed");
 		}
+
+		/// <summary>
+		/// How do we fail to fetch XMLdata that a running server does not have?
+		/// By triggering the FailedToRetrieve event, not the Retrieved one.
+		/// </summary>
+		[Test]
+		public void ResourceNotFound()
+		{
+			WebServer server = new WebServer("http://localhost:8086/");
+			server.Start();
+
+			IXmlFetcher fetcher = new XmlFetcher();
+			bool retrieved = false;
+			bool failedToRetrieve = false;
+			fetcher.Retrieved += delegate { retrieved = true; };
+			fetcher.FailedToRetrieve += delegate { failedToRetrieve = true; };
+
+			fetcher.Source = "http://localhost:8086/missing.xml";
+
+			server.Stop();
+			Assert.IsFalse(retrieved, "nothing should have been retrieved");
+			Assert.IsTrue(failedToRetrieve, "retrieve should have failed");
+		}
 	}
 }
