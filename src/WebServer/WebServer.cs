@@ -45,7 +45,7 @@ namespace TDPC
 			listener_ = new HttpListener();
 			listener_.Prefixes.Add(definition);
             definition_ = definition; // need for AddResource
-			resources_ = new Dictionary<string, WebServer.ResourceProvider>();
+			resources_ = new Dictionary<string, ResourceProvider>();
 		}
 
 
@@ -91,7 +91,7 @@ namespace TDPC
                 }
                 catch (KeyNotFoundException)
                 {
-                    response.StatusCode = 404;
+                    response.StatusCode = (int)HttpStatusCode.NotFound;
                     data = Encoding.UTF8.GetBytes("Resource not found");
                 }
 				
