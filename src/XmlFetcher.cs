@@ -25,7 +25,7 @@ namespace TDPC
                 try
                 {
                     HttpWebRequest request = WebRequest.Create(value) as HttpWebRequest;
-                    HttpWebResponse httpResponse = request.GetResponse() as HttpWebResponse;
+                    WebResponse httpResponse = request.GetResponse();
                     // specifics of XmlDocument may be mote
                     // since an XPathNavigator can be built from any XmlDocument-like resource.
                     XmlDocument response = new XmlDocument();
