@@ -68,7 +68,7 @@ namespace TDPC
             this.ItemsGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.ItemsGridView.Size = new System.Drawing.Size(390, 253);
             this.ItemsGridView.TabIndex = 2;
-            this.ItemsGridView.SelectionChanged += new System.EventHandler(this.SelectRowClick);
+            this.ItemsGridView.SelectionChanged += new System.EventHandler(this.ItemsGridViewSelectionChanged);
             // 
             // StatusLabel
             // 

@@ -21,7 +21,7 @@ namespace TDPC
             NewSource(this, null);
         }
 
-        private void SelectRowClick(object sender, EventArgs e)
+        private void ItemsGridViewSelectionChanged(object sender, EventArgs e)
         {
             // the 'if' is required because some actions (e.g. clickingGoButton)
             // perform operations on the selection, that should be ignored here
